@@ -1,0 +1,74 @@
+using UnityEngine;
+
+/// <summary>
+/// Level picker showing levels in pages of eight, opening on the page of the highest unlocked level
+/// in the first episode.
+/// </summary>
+public class LevelSelectionMenuManager : MonoBehaviour
+{
+    public GameObject[] panels;
+    public UILabel coinsLabel;
+    private int currentPanel;
+    private int levelsPerPanel = 8;
+    void Start()
+    {
+        // Example: unlock count 9 gives (9-1)/8 = page 1, the second panel.
+        int panel1 = (UserPrefs.unlockLevelsArrays[0] - 1) / levelsPerPanel;
+        currentPanel = panel1;
+
+        for (int i = 0; i < panels.Length; i++)
+        {
+            if (i == panel1)
+                panels[i].SetActive(true);
+            else
+                panels[i].SetActive(false);
+        }
+    }
+
+    void Update()
+    {
+        coinsLabel.text = UserPrefs.totalCoins.ToString();
+    }
+    public void Back()
+    {
+        SingeltonBase<MenuManager>.Instance.SwitchPreviousMenu();
+    }
+
+    public void Shop()
+    {
+        Resources.UnloadUnusedAssets();	
+         SingeltonBase<GameManager>.Instance.ChangeState(GameManager.SoundState.BUTTONCLICKSOUND,
+                                                         GameManager.GameState.STORE);
+    }
+
+    public void LeftPanel()
+    {
+        panels[currentPanel].SetActive(false);
+
+        // Wraps from the first page to the last.
+        currentPanel = currentPanel == 0 ? currentPanel = panels.Length - 1 : currentPanel - 1;
+
+        panels[currentPanel].SetActive(true);
+
+        // Position reset before MoveFrom so the slide ends centred even if an earlier tween was
+        // interrupted.
+        panels[currentPanel].transform.localPosition = new Vector3(0.0f, 0.0f, 0.0f);
+
+        iTween.MoveFrom(panels[currentPanel], iTween.Hash("x", -700, "time", 1.3f,"isLocal",true, "easeType", iTween.EaseType.easeOutCubic));
+    }
+
+    public void RightPanel()
+    {
+        panels[currentPanel].SetActive(false);
+
+        // Wraps from the last page to the first.
+        currentPanel = currentPanel == (panels.Length - 1) ? currentPanel = 0 : currentPanel + 1;
+
+        panels[currentPanel].SetActive(true);
+        panels[currentPanel].transform.localPosition = new Vector3(0.0f, 0.0f, 0.0f);
+
+        iTween.MoveFrom(panels[currentPanel], iTween.Hash("x", 700, "time", 1.3f, "isLocal", true, "easeType", iTween.EaseType.easeOutCubic));
+    }
+
+   
+}
