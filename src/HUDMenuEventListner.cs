@@ -525,6 +525,10 @@ public class HUDMenuEventListner : MonoBehaviour
         {
             UserPrefs.isTutorialShown = true;
         }
+        else if (Constants.GameMode == Constants.GAME_MODE.TRICKS_MODE)
+        {
+            UserPrefs.isTricksTutorialShown = true;
+        }
     }
 
     /// <summary>
@@ -541,10 +545,13 @@ public class HUDMenuEventListner : MonoBehaviour
         if (currentTutorialLabelNo >= TutorialLabels.Length)
         {
             TutorialContainer.gameObject.SetActive(false);
-            // Only normal mode marks the tutorial as seen; tricks mode leaves it to show again.
             if (Constants.GameMode == Constants.GAME_MODE.NORMAL_MODE)
             {
                 UserPrefs.isTutorialShown = true;
+            }
+            else if (Constants.GameMode == Constants.GAME_MODE.TRICKS_MODE)
+            {
+                UserPrefs.isTricksTutorialShown = true;
             }
            
         } 

@@ -2,7 +2,7 @@ using UnityEngine;
 
 /// <summary>
 /// Level picker showing levels in pages of eight, opening on the page of the highest unlocked level
-/// in the first episode.
+/// in the current episode.
 /// </summary>
 public class LevelSelectionMenuManager : MonoBehaviour
 {
@@ -12,8 +12,8 @@ public class LevelSelectionMenuManager : MonoBehaviour
     private int levelsPerPanel = 8;
     void Start()
     {
-        // Example: unlock count 9 gives (9-1)/8 = page 1, the second panel.
-        int panel1 = (UserPrefs.unlockLevelsArrays[0] - 1) / levelsPerPanel;
+        // Example: unlock count 9 in the current episode gives (9-1)/8 = page 1, the second panel.
+        int panel1 = (UserPrefs.unlockLevelsArrays[UserPrefs.currentEpisode - 1] - 1) / levelsPerPanel;
         currentPanel = panel1;
 
         for (int i = 0; i < panels.Length; i++)
