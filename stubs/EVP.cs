@@ -37,7 +37,7 @@ namespace EVP
     public class VehicleManager : MonoBehaviour
     {
         public VehicleController[] vehicles;
-        public int current;
+        int current;
 
         public void SelectNextVehicle()
         {
