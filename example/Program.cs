@@ -174,16 +174,16 @@ public static class Program
         wire?.Invoke(script);
         foreach (var field in typeof(T).GetFields().Where(f => f.GetValue(script) == null))
         {
-            var type = field.FieldType.IsArray ? field.FieldType.GetElementType() : field.FieldType;
+            bool isArray = field.FieldType.IsArray;
+            var type = isArray ? field.FieldType.GetElementType() : field.FieldType;
             if (type != typeof(GameObject) && !typeof(Component).IsAssignableFrom(type)) continue;
-            var parts = Enumerable.Range(0, field.FieldType.IsArray ? 3 : 1).Select(i => Part(field.Name + (field.FieldType.IsArray ? i.ToString() : ""), type, screen.transform)).ToArray();
-            if (field.FieldType.IsArray)
+            if (isArray)
             {
                 var array = Array.CreateInstance(type, 3);
-                parts.CopyTo(array, 0);
+                for (int i = 0; i < 3; i++) array.SetValue(Part(field.Name + i, type, screen.transform), i);
                 field.SetValue(script, array);
             }
-            else field.SetValue(script, parts[0]);
+            else field.SetValue(script, Part(field.Name, type, screen.transform));
         }
         return script;
     }
