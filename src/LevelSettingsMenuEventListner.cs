@@ -157,7 +157,7 @@ public class LevelSettingsMenuEventListner : MonoBehaviour
         if (UserPrefs.resolution == 0)
         {
 
-            high.GetComponentInChildren<UISprite>().spriteName = "hign-on";
+            high.GetComponentInChildren<UISprite>().spriteName = "high-on";
             med.GetComponentInChildren<UISprite>().spriteName = "medium-off";
             low.GetComponentInChildren<UISprite>().spriteName = "low-off";
 

@@ -60,6 +60,7 @@ public class MenuTests : GameTest
         UserPrefs.totalCoins = 7;
         Run("tick");
         Assert.Equal("touch-p", Get("touchControl").GetComponent<UISprite>().spriteName);
+        Assert.Equal("high-on", Get("high").GetComponent<UISprite>().spriteName);
         Assert.Equal("7", Object.FindObjectOfType<LevelSettingsMenuEventListner>().coinsLabel.text);
 
         Run("Settings ChangeControlToSteer");
