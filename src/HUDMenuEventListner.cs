@@ -106,6 +106,8 @@ public class HUDMenuEventListner : MonoBehaviour
         isAccel = false;
         isLeft = false;
         isRight = false;
+        isBoost = false;
+        isBoosting = false;
         steerPressedTime = 0.0f;
         accelPressedTime = 0.0f;
         brakePressedTime = 0.0f;
@@ -114,8 +116,8 @@ public class HUDMenuEventListner : MonoBehaviour
         rpmSprite.fillAmount = 0.0f;
         trickLabel.text = string.Empty;
         soundManagerAudio = GameObject.Find("SoundManager").GetComponent<AudioSource>();
-        // Halves the menu music for the race; OnDestroy doubles it back, so the two must stay
-        // paired.
+        // Halves the menu music for the race; OnDestroy doubles it back (and undoes a held
+        // accelerate's ducking), so the two must stay paired.
         soundManagerAudio.volume /= 2;
         SingeltonBase<SubMenusManager>.Instance.SetHud(this.gameObject);
         changecontrols();
@@ -146,7 +148,10 @@ public class HUDMenuEventListner : MonoBehaviour
     void OnDestroy()
     {
         if(soundManagerAudio)
-        soundManagerAudio.volume *= 2;
+        {
+            onReleaseAccelerateForward();
+            soundManagerAudio.volume *= 2;
+        }
     }
 
     /// <summary>
@@ -175,9 +180,8 @@ public class HUDMenuEventListner : MonoBehaviour
            time -= Time.deltaTime;
            if (time >= 0)
            {
-              // Example: time 125.4 shows "2 : 05"; the seconds use the fractional remainder,
-              // formatted to whole digits.
-              timerLabel.text = string.Format("{0:0} : {1:00}", (Mathf.Floor(time / 60)), time % 60);
+              // Example: time 125.4 shows "2 : 05"; the seconds are the remainder cut to whole digits.
+              timerLabel.text = string.Format("{0:0} : {1:00}", (Mathf.Floor(time / 60)), Mathf.Floor(time % 60));
            }
            if (time <= 0)
            {
@@ -187,7 +191,7 @@ public class HUDMenuEventListner : MonoBehaviour
         else
         {
             time += Time.deltaTime;
-            timerLabel.text = string.Format("{0:0} : {1:00}", (Mathf.Floor(time / 60)), time % 60);
+            timerLabel.text = string.Format("{0:0} : {1:00}", (Mathf.Floor(time / 60)), Mathf.Floor(time % 60));
         }
 
         // accelerometerFactor selects the steering mode: 0 wheel, 1 tilt, 2 touch buttons.

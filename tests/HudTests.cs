@@ -19,8 +19,16 @@ public class HudTests : GameTest
         Assert.True(hud.TutorialContainer.gameObject.activeSelf);
         Assert.StartsWith("Follow the arrow", hud.TutorialLabels[0].text);
 
+        Run("HUD onPressAccelerateForward true");
+        Run("HUD onPressBoost true");
         Object.Destroy(hud.gameObject);
         Assert.Equal(1f, Music.volume);
+
+        Run("set Application.loadedLevelName Next");
+        Run("tick");
+        Run("GameManager ChangeState GAMEPLAY");
+        Run("tick");
+        Assert.Equal(0f, Object.FindObjectOfType<HUDMenuEventListner>().target.throttleInput);
     }
 
     [Fact]
