@@ -13,12 +13,11 @@ public class LevelSelectionMenuManager : MonoBehaviour
     void Start()
     {
         // Example: unlock count 9 in the current episode gives (9-1)/8 = page 1, the second panel.
-        int panel1 = (UserPrefs.unlockLevelsArrays[UserPrefs.currentEpisode - 1] - 1) / levelsPerPanel;
-        currentPanel = panel1;
+        currentPanel = (UserPrefs.unlockLevelsArrays[UserPrefs.currentEpisode - 1] - 1) / levelsPerPanel;
 
         for (int i = 0; i < panels.Length; i++)
         {
-            if (i == panel1)
+            if (i == currentPanel)
                 panels[i].SetActive(true);
             else
                 panels[i].SetActive(false);
@@ -46,13 +45,13 @@ public class LevelSelectionMenuManager : MonoBehaviour
         panels[currentPanel].SetActive(false);
 
         // Wraps from the first page to the last.
-        currentPanel = currentPanel == 0 ? currentPanel = panels.Length - 1 : currentPanel - 1;
+        currentPanel = currentPanel == 0 ? panels.Length - 1 : currentPanel - 1;
 
         panels[currentPanel].SetActive(true);
 
         // Position reset before MoveFrom so the slide ends centred even if an earlier tween was
         // interrupted.
-        panels[currentPanel].transform.localPosition = new Vector3(0.0f, 0.0f, 0.0f);
+        panels[currentPanel].transform.localPosition = Vector3.zero;
 
         iTween.MoveFrom(panels[currentPanel], iTween.Hash("x", -700, "time", 1.3f,"isLocal",true, "easeType", iTween.EaseType.easeOutCubic));
     }
@@ -62,10 +61,10 @@ public class LevelSelectionMenuManager : MonoBehaviour
         panels[currentPanel].SetActive(false);
 
         // Wraps from the last page to the first.
-        currentPanel = currentPanel == (panels.Length - 1) ? currentPanel = 0 : currentPanel + 1;
+        currentPanel = currentPanel == (panels.Length - 1) ? 0 : currentPanel + 1;
 
         panels[currentPanel].SetActive(true);
-        panels[currentPanel].transform.localPosition = new Vector3(0.0f, 0.0f, 0.0f);
+        panels[currentPanel].transform.localPosition = Vector3.zero;
 
         iTween.MoveFrom(panels[currentPanel], iTween.Hash("x", 700, "time", 1.3f, "isLocal", true, "easeType", iTween.EaseType.easeOutCubic));
     }
