@@ -227,7 +227,7 @@ public class HUDMenuEventListner : MonoBehaviour
        // Only one of accelerate, reverse, boost or idle applies per tick, in that priority.
        if(isAccel)
        {
-          accelPressedTime = factor + accelPressedTime;
+          accelPressedTime += factor;
           reversePressedTime = 0.0f;
           target.throttleInput = accelPressedTime;
           // The brake gets the negated throttle value here, so it is never positive while
@@ -236,7 +236,7 @@ public class HUDMenuEventListner : MonoBehaviour
        }
        else if(isReverse)
        {
-          reversePressedTime = factor + reversePressedTime;
+          reversePressedTime += factor;
           accelPressedTime = 0.0f;
           target.throttleInput = -reversePressedTime;
           target.brakeInput = 0.0f;
@@ -335,7 +335,7 @@ public class HUDMenuEventListner : MonoBehaviour
             }
         }
 
-        gearLabel.text = (target.GetComponent<EVP.VehicleAudio>().simulatedGear).ToString();
+        gearLabel.text = target.GetComponent<EVP.VehicleAudio>().simulatedGear.ToString();
         // Gear -1 is shown as R.
         if(gearLabel.text.Equals("-1"))
         gearLabel.text = "R";

@@ -66,10 +66,8 @@ public class LoadingMenuEventListner : MonoBehaviour
        // Waits 2 seconds after loading before unmuting and starting gameplay; the tap button can
        // start earlier.
        yield return new WaitForSeconds(2.0f);
-       {
-           if(UserPrefs.isSound)
+       if(UserPrefs.isSound)
            SingeltonBase<GameManager>.Instance.ChangeState(GameManager.SoundState.UNMUTESOUND);
-       }
        SingeltonBase<GameManager>.Instance.ChangeState(GameManager.GameState.GAMEPLAY);
        Destroy(gameObject);
     }
